@@ -53,7 +53,7 @@ namespace iisLog.Tests
         List<string> Logs { get { return ((DataTable)C<ComboBox>("cbLogList").DataSource).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList(); } }
 
         /// <summary>45 data lines: three odd ones, then 42 alike.</summary>
-        string WriteLog(string name)
+        string WriteLog()
         {
             var lines = new List<string>
             {
@@ -67,14 +67,14 @@ namespace iisLog.Tests
             {
                 lines.Add("2026-12-01 02:00:00 127.0.0.9 GET /c.html - 80 127.0.0.4 Googlebot/2.1 200 0 64");
             }
-            string path = Path.Combine(dir, name);
+            string path = Path.Combine(dir, "u_ex1.log");
             File.WriteAllLines(path, lines);
             return path;
         }
 
         void Import(string path = null)
         {
-            C<TextBox>("txtPath").Text = path ?? WriteLog("u_ex1.log");
+            C<TextBox>("txtPath").Text = path ?? WriteLog();
             form.Import();
         }
 
@@ -117,7 +117,7 @@ namespace iisLog.Tests
         public void ImportButtonLoadsTheLogOnAWorker()
         {
             C<TabControl>("tabControl1").SelectedIndex = 1;
-            C<TextBox>("txtPath").Text = WriteLog("u_ex1.log");
+            C<TextBox>("txtPath").Text = WriteLog();
             C<Button>("btnGet").PerformClick();
             var worker = Field<Thread>("drawThread");
             while (worker.IsAlive)
