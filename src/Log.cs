@@ -14,7 +14,6 @@ namespace iisLog
     public  partial class Log :Form
     {
         private DataSet _spoTable;//访客分类码
-        private System.Threading.Thread drawThread;
         private Point startPosition;
         public Log()
         {
@@ -198,12 +197,11 @@ namespace iisLog
         #endregion
         #region 导入日志
         /// <summary>
-        /// 点击导入，开启线程
+        /// 点击导入
         /// </summary>
         private void btnGet_Click(object sender, EventArgs e)
         {
-            drawThread = new System.Threading.Thread(new System.Threading.ThreadStart(LogImportDb));
-            drawThread.Start();
+            LogImportDb();
         }
         /// <summary>
         /// 日志导入到数据库

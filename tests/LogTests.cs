@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using TActionProject;
 using Xunit;
@@ -114,17 +113,11 @@ namespace iisLog.Tests
         }
 
         [Fact]
-        public void ImportButtonLoadsTheLogOnAWorker()
+        public void ImportButtonLoadsTheLog()
         {
             C<TabControl>("tabControl1").SelectedIndex = 1;
             C<TextBox>("txtPath").Text = WriteLog();
             C<Button>("btnGet").PerformClick();
-            var worker = Field<Thread>("drawThread");
-            while (worker.IsAlive)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
             Assert.Equal("处理完毕.", Status);
             Assert.Contains("u_ex1", Logs);
             Assert.Equal("45", DB.ExecuteScalar("select count(*) from u_ex1 where fromto='u_ex1' and createdate is not null"));
