@@ -180,6 +180,7 @@ namespace iisLog
                     @"SELECT id AS '编号',""cs-uri-stem"" AS '网址',""sc-status""||' '||""sc-substatus""||' '||""sc-win32-status"" AS '状态码',bot AS '来访者',""c-ip"" as '来访者IP',""date""||' '||""time"" AS '来访时间',fromto AS '日志文件名',createdate AS '日志导入时间' from '{0}' {1}",
                      cbLogList.SelectedValue, GetWhere(""));
                 txtSQL.Text = sql;
+                this.pagerControl1.PageIndex = 1;
                 LoadData();
             }
             catch (System.Exception ex) 
@@ -702,6 +703,7 @@ namespace iisLog
                 {
                     return;
                 }
+                this.pagerControl1.PageIndex = 1;
                 LoadData();
             }
             catch (System.Exception ex) 

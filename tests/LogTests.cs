@@ -206,6 +206,12 @@ namespace iisLog.Tests
             page.Text = "x";
             go.PerformClick();
             Assert.Equal(21, FirstId);
+
+            C<Button>("button6").PerformClick();
+            Assert.Equal(1, FirstId);
+            Click("下一页");
+            Query();
+            Assert.Equal(1, FirstId);
         }
 
         [Fact]
