@@ -189,6 +189,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
                     SQLiteTransaction trans = connection.BeginTransaction();
                     foreach (DataRow row in sourceDataTable.Rows)
                     {
+                        cmd.Parameters.Clear();
                         for (int i = 0; i < destinationColumn.Length; i++)
                         {
                             cmd.Parameters.AddWithValue(destinationColumn[i], row[i]);
@@ -219,12 +220,14 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
                     foreach (string i in UrlList)
                     {
                         cmd.CommandText = "INSERT INTO url VALUES(@url)";
+                        cmd.Parameters.Clear();
                         cmd.Parameters.Add("@url", DbType.String).Value = i;
                         cmd.ExecuteNonQuery();
                     }
                     foreach (string i in IEList)
                     {
                         cmd.CommandText = "INSERT INTO ie VALUES(@ie)";
+                        cmd.Parameters.Clear();
                         cmd.Parameters.Add("@ie", DbType.String).Value = i;
                         cmd.ExecuteNonQuery();
                     }
