@@ -56,7 +56,7 @@ INSERT INTO 'spot' ('name', 'code', 'orderid') VALUES ('用户', 'User', NULL);
                 const string strSql1 = @"CREATE TABLE  IF NOT EXISTS 'httpCode'('httpCode' integer,'name' TEXT,'orderid' INTEGER);";
                 Run(strSql1);
                 //创建初始数据
-                const string strInserSql1 = @"INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('0', '正常', 0);
+                const string strInsertSql1 = @"INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('0', '正常', 0);
 INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('200', '可以访问', 1);
 INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('1236', '网站服务器网络不稳定,本地终止连接', 0);
 INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('64', '网络不好，访问不完整', 0);
@@ -79,15 +79,15 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('504', '网关超
 INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('400', '错误请求', 0);
 INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器已经成功处理了部分', 0);";
 
-                Run(strInserSql1);
+                Run(strInsertSql1);
             }
         }
 
         public static void CreateDB(string ilog)
         {
-            const string ss = @"CREATE TABLE IF NOT EXISTS spot(id integer PRIMARY KEY autoincrement,name TEXT,code TEXT,orderid INTEGER)";
+            const string strSql = @"CREATE TABLE IF NOT EXISTS spot(id integer PRIMARY KEY autoincrement,name TEXT,code TEXT,orderid INTEGER)";
 
-            Run(ss);
+            Run(strSql);
 
             //重置所有扩展数据
             UrlList.Clear();
@@ -102,8 +102,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
         /// <returns></returns>
         public static string GetAddLogSqlCode(string[] strTitleList, string strData)
         {
-            var strTest = strData;
-            var strTempList = strTest.Split(' ');
+            var strTempList = strData.Split(' ');
 
             if (strTitleList == null || strTitleList.Length != strTempList.Length) return "";
 
@@ -135,7 +134,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
         /// <returns></returns>
         public static int AddLog(IList<string> sqlList)
         {
-            var strReturn = 0;
+            var result = 0;
 
             try
             {
@@ -164,17 +163,17 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
                     //提交事务
                     sqliteTran.Commit();
 
-                    strReturn = 1;
+                    result = 1;
                 }
             }
             catch (Exception e)
             {
                 Debug.WriteLine("批量添加失败:" + e);
 
-                strReturn = 0;
+                result = 0;
             }
 
-            return strReturn;
+            return result;
         }
 
         //使用批插入方法插入
@@ -324,7 +323,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
         /// <returns></returns>
         public static int Run(string strSql)
         {
-            var strReturn = 0;
+            var result = 0;
 
             var mycon = new SQLiteConnection(StrCon);
             var cmd = new SQLiteCommand(mycon);
@@ -334,7 +333,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
             {
                 mycon.Open();
 
-                strReturn = cmd.ExecuteNonQuery();
+                result = cmd.ExecuteNonQuery();
             }
             catch (Exception e)
             {
@@ -345,7 +344,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
                 mycon.Close();
             }
 
-            return strReturn;
+            return result;
         }
 
         public static string ExecuteScalar(string sql)
