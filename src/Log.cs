@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Data;
-using System.Threading;
 using System.Diagnostics;
 using System.Drawing;
 using System.ComponentModel;
@@ -13,7 +12,7 @@ namespace iisLog
 {
     public  partial class Log :Form
     {
-        private DataSet _spoTable;//访客分类码
+        private DataSet _spotTable;//访客分类码
         private Point startPosition;
         public Log()
         {
@@ -49,15 +48,15 @@ namespace iisLog
         {
             this.pagerControl1.PageSize = 20;
             BindLogList();
-            _spoTable = DB.GetDataList("select name,code from spot order by orderid desc");//所有分类
-            if (_spoTable != null)
+            _spotTable = DB.GetDataList("select name,code from spot order by orderid desc");//所有分类
+            if (_spotTable != null)
             {
-                for (int i = 0; i < _spoTable.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < _spotTable.Tables[0].Rows.Count; i++)
                 {
                     cbSpotList.Items.Add(new CheckedListBoxItem()
                     {
-                        Display = _spoTable.Tables[0].Rows[i]["name"].ToString(),
-                        Value = _spoTable.Tables[0].Rows[i]["code"].ToString()
+                        Display = _spotTable.Tables[0].Rows[i]["name"].ToString(),
+                        Value = _spotTable.Tables[0].Rows[i]["code"].ToString()
                     }, true);
                 }
                 cbSpotList.DisplayMember = "Display";
@@ -121,15 +120,15 @@ namespace iisLog
         private string GetWhere(string tmpWhere)
         {
             StringBuilder sb = new StringBuilder(" where 1=1 " + tmpWhere);
-            StringBuilder spoBuilder = new StringBuilder(" and bot in(");
+            StringBuilder spotBuilder = new StringBuilder(" and bot in(");
             for (int i = 0; i < cbSpotList.Items.Count; i++)
             {
                 if (cbSpotList.GetItemChecked(i))
                 {
-                    spoBuilder.Append(" '" + ((CheckedListBoxItem)cbSpotList.Items[i]).Display + "',");
+                    spotBuilder.Append(" '" + ((CheckedListBoxItem)cbSpotList.Items[i]).Display + "',");
                 }
             }
-            spoBuilder.Append(")");
+            spotBuilder.Append(")");
 
             if (!string.IsNullOrEmpty(txtUrl.Text))
             {
@@ -158,10 +157,10 @@ namespace iisLog
             {
                 if (!cblistSource.GetItemChecked(i))
                 {
-                    spoBuilder.Append(" and \"cs-uri-stem\" not like '%" + cblistSource.Items[i] + "' ");
+                    spotBuilder.Append(" and \"cs-uri-stem\" not like '%" + cblistSource.Items[i] + "' ");
                 }
             }
-            return sb + spoBuilder.ToString().Replace(",)", ")");
+            return sb + spotBuilder.ToString().Replace(",)", ")");
         }
         #endregion
         #region btn查询按钮
@@ -221,8 +220,8 @@ namespace iisLog
                 this.panel1.Enabled = false;
                 lblmsg.Text = "处理开始,请等待...";
                 int totCount = 0;//总行数
-                int CenCount = 0;//处理计数器
-                List<string> sbCommand = new List<string>();
+                int batchCount = 0;//处理计数器
+                List<string> sqlList = new List<string>();
                 FileInfo fi = new FileInfo(this.txtPath.Text);
                 string tableName = fi.Name.Remove(fi.Name.LastIndexOf("."));
                 string exists = DB.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master where type='table' and name='" + QuoteText(tableName) + "'");//判断表是否存在
@@ -274,7 +273,7 @@ namespace iisLog
                         }
                     }
                 }
-                sbCommand.Add(sqlCreateTableCmd.ToString());
+                sqlList.Add(sqlCreateTableCmd.ToString());
                 #endregion
                 using (StreamReader sr = new StreamReader(path))
                 {
@@ -291,17 +290,17 @@ namespace iisLog
                             }
                             sqlInsert.Append("bot,fromto) VALUES(");
                             string[] arr = str.Split(' ');
-                            string requestTher = "";//请求url
+                            string requestUrl = "";//请求url
                             for (int j = 0; j < arr.Length; j++)
                             {
                                 switch (sqlFieldList[j].ToString())//获取访客
                                 {
                                     case "cs(User-Agent)":
-                                        for (int k = 0; k < _spoTable.Tables[0].Rows.Count; k++)
+                                        for (int k = 0; k < _spotTable.Tables[0].Rows.Count; k++)
                                         {
-                                            if (arr[j].IndexOf(_spoTable.Tables[0].Rows[k]["code"].ToString()) != -1)
+                                            if (arr[j].IndexOf(_spotTable.Tables[0].Rows[k]["code"].ToString()) != -1)
                                             {
-                                                spotName = _spoTable.Tables[0].Rows[k]["Name"].ToString();
+                                                spotName = _spotTable.Tables[0].Rows[k]["Name"].ToString();
                                                 break;
                                             }
                                         }
@@ -312,12 +311,12 @@ namespace iisLog
                                         sqlInsert.Append("'" + arr[j].Replace("'", "") + "',");
                                         break;
                                     case "cs-uri-stem":
-                                        requestTher = arr[j].Replace("'", "");
+                                        requestUrl = arr[j].Replace("'", "");
                                         if (arr[j + 1] != "-")
                                         {
-                                            requestTher += "&" + arr[j + 1].Replace("'", "");
+                                            requestUrl += "&" + arr[j + 1].Replace("'", "");
                                         }
-                                        sqlInsert.Append("'" + requestTher + "',");
+                                        sqlInsert.Append("'" + requestUrl + "',");
                                         break;
                                     default:
                                         sqlInsert.Append("'" + arr[j].Replace("'", "") + "',");
@@ -326,32 +325,32 @@ namespace iisLog
                             }
                             sqlInsert.Append("'" + QuoteText(spotName) + "',");
                             sqlInsert.Append("'" + QuoteText(tableName) + "')");
-                            sbCommand.Add(sqlInsert.ToString().Replace(",)", ")"));
-                            int maxCenCount = 10000;//批次执行数
-                            if (CenCount == maxCenCount)
+                            sqlList.Add(sqlInsert.ToString().Replace(",)", ")"));
+                            int maxBatchCount = 10000;//批次执行数
+                            if (batchCount == maxBatchCount)
                             {
-                                if (DB.AddLog(sbCommand) != 1)
+                                if (DB.AddLog(sqlList) != 1)
                                 {
                                     throw new Exception("插入数据库出错!");
                                 }
-                                sbCommand.Clear();
-                                toolStripProgressBar1.Value += maxCenCount;
-                                CenCount = 0;
+                                sqlList.Clear();
+                                toolStripProgressBar1.Value += maxBatchCount;
+                                batchCount = 0;
                                 lblmsg.Text = string.Format("共有{0}条,正在处理第{1}条", totCount, toolStripProgressBar1.Value);
                                 System.Windows.Forms.Application.DoEvents();
                             }
-                            CenCount++;
+                            batchCount++;
                         }
                     }
-                    if (sbCommand.Count > 0)
+                    if (sqlList.Count > 0)
                     {
-                        if (DB.AddLog(sbCommand) != 1)
+                        if (DB.AddLog(sqlList) != 1)
                         {
                             throw new Exception("插入数据库出错!");
                         }
-                        sbCommand.Clear();
+                        sqlList.Clear();
                         toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
-                        CenCount = 0;
+                        batchCount = 0;
                         lblmsg.Text = string.Format("共有{0}条,正在处理第{1}条", totCount, toolStripProgressBar1.Value);
                         System.Windows.Forms.Application.DoEvents();
                     }
@@ -514,28 +513,28 @@ namespace iisLog
                 string tempSQL = "\"sc-status\"||' '||\"sc-substatus\"||' '||\"sc-win32-status\"";
                 string sql = string.Format(@"select {2} '状态码',count({2}) '次数', '说明' as '描述说明'  from '{0}' {1} GROUP BY {2} order by {2} asc  ",cbLogList .SelectedValue ,this.GetWhere(""),tempSQL);
                 DataTable dt = DB.GetDataList(sql).Tables[0];
-                string[] arry;
+                string[] codes;
                 string resultStr = ""; //最终结果
                 DataTable httpTable = DB.GetDataList("select * from httpCode").Tables[0];
                 for (int j = 0; j < dt.Rows.Count; j++)
                 {
                     string codeStr = dt.Rows[j]["状态码"].ToString();
                     DataRow[] dr;
-                    arry = codeStr.Split(' ');
+                    codes = codeStr.Split(' ');
 
-                    if (arry.Length == 3)
+                    if (codes.Length == 3)
                     {
-                        dr = httpTable.Select("httpCode=" + arry[0]);
+                        dr = httpTable.Select("httpCode=" + codes[0]);
                         if (dr.Length == 0)
-                        { resultStr =arry[0] + "未知"; }
+                        { resultStr =codes[0] + "未知"; }
                         else
                         {
                             resultStr = dr[0][1].ToString();
                         }
-                        dr = httpTable.Select("httpCode=" + arry[2]);
+                        dr = httpTable.Select("httpCode=" + codes[2]);
                         if (dr.Length == 0)
                         {
-                            resultStr = resultStr + "[" + arry[2] + "未知]";
+                            resultStr = resultStr + "[" + codes[2] + "未知]";
                         }
                         else
                         {
@@ -716,7 +715,7 @@ namespace iisLog
         /// </summary>
         private void btnMenu_MouseDown(object sender, MouseEventArgs e)
         {
-            contextMenuStrip2.Show(((Button)sender), new System.Drawing.Point((int)e.X, (int)e.Y));
+            contextMenuStrip2.Show(((Button)sender), new Point(e.X, e.Y));
         }
 
         private void 时间段统计ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -730,9 +729,9 @@ namespace iisLog
                 DataTable dt2 = new DataTable();//时间统计[结果表]
                 string sql = "";
                 dt2.Columns.Add("时间段", Type.GetType("System.String"));//建列
-                for (int i = 0; i < _spoTable.Tables[0].Rows.Count; i++)
+                for (int i = 0; i < _spotTable.Tables[0].Rows.Count; i++)
                 {
-                    dt2.Columns.Add(_spoTable.Tables[0].Rows[i]["name"].ToString(),Type.GetType("System.String"));
+                    dt2.Columns.Add(_spotTable.Tables[0].Rows[i]["name"].ToString(),Type.GetType("System.String"));
                 }
                 dt2.Columns.Add("汇总", Type.GetType("System.String"));
                 for (int i = 0; i <= 23; i++)
