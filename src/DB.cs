@@ -158,6 +158,7 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
                     catch (Exception)
                     {
                         sqliteTran.Rollback();
+                        throw;
                     }
 
                     //提交事务
@@ -349,17 +350,20 @@ INSERT INTO 'httpCode' ('httpCode', 'name', 'orderid') VALUES ('206', '服务器
 
         public static string ExecuteScalar(string sql)
         {
-            var connection = new SQLiteConnection(StrCon);
+            object obj;
 
-            connection.Open();
+            using (var connection = new SQLiteConnection(StrCon))
+            {
+                connection.Open();
 
-            var command = new SQLiteCommand(connection);
+                var command = new SQLiteCommand(connection);
 
-            command.CommandText = sql;
+                command.CommandText = sql;
 
-            object obj = command.ExecuteScalar();
+                obj = command.ExecuteScalar();
 
-            connection.Close();
+                connection.Close();
+            }
 
             if (obj != null)
             {

@@ -138,6 +138,16 @@ namespace iisLog.Tests
             C<StatusStrip>("statusStrip1").Items["lblmsg"].Text = "";
             Import("");
             Assert.Equal("", Status);
+
+            var debug = new StringWriter();
+            var listener = new System.Diagnostics.TextWriterTraceListener(debug);
+            System.Diagnostics.Debug.Listeners.Add(listener);
+            string cut = Path.Combine(dir, "u_ex2.log");
+            File.WriteAllLines(cut, File.ReadLines(Path.Combine(dir, "u_ex1.log")).Take(3).Concat(new[] { "2026-12-01 03:00:00 127.0.0.9" }));
+            Import(cut);
+            System.Diagnostics.Debug.Listeners.Remove(listener);
+            Assert.Equal("插入数据库出错!", Status);
+            Assert.Contains("values for", debug.ToString());
         }
 
         [Fact]
