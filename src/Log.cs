@@ -104,7 +104,7 @@ namespace iisLog
                 dgvInfo.Refresh();
                 //取记录总数
                 int RecordCount;
-                RecordCount = Convert.ToInt32(DB.ExecuteScalar("select count(*) from '" + this.cbLogList.SelectedValue + "' " + GetWhere("")));
+                RecordCount = Convert.ToInt32(DB.ExecuteScalar("select count(*) from (" + txtSQL.Text + ")"));
                 pagerControl1.DrawControl(RecordCount);//绘成分页UI
             }
             catch (System.Exception ex) 
@@ -177,7 +177,7 @@ namespace iisLog
                 Application.DoEvents();
                 string sql = string.Format(
                     @"SELECT id AS '编号',""cs-uri-stem"" AS '网址',""sc-status""||' '||""sc-substatus""||' '||""sc-win32-status"" AS '状态码',bot AS '来访者',""c-ip"" as '来访者IP',""date""||' '||""time"" AS '来访时间',fromto AS '日志文件名',createdate AS '日志导入时间' from '{0}' {1}",
-                     cbLogList.SelectedValue, GetWhere(""));
+                     QuoteText(Convert.ToString(cbLogList.SelectedValue)), GetWhere(""));
                 txtSQL.Text = sql;
                 this.pagerControl1.PageIndex = 1;
                 LoadData();
@@ -314,7 +314,7 @@ namespace iisLog
                                         requestUrl = arr[j].Replace("'", "");
                                         if (arr[j + 1] != "-")
                                         {
-                                            requestUrl += "&" + arr[j + 1].Replace("'", "");
+                                            requestUrl += "?" + arr[j + 1].Replace("'", "");
                                         }
                                         sqlInsert.Append("'" + requestUrl + "',");
                                         break;
@@ -406,7 +406,7 @@ namespace iisLog
                     panel1.Enabled = false;
                     Application.DoEvents();
                     //清空库表
-                    DB.Run("DROP TABLE IF EXISTS '" + cbLogList.SelectedValue + "'");
+                    DB.Run("DROP TABLE IF EXISTS '" + QuoteText(Convert.ToString(cbLogList.SelectedValue)) + "'");
                     //清理碎片
                     DB.Run("VACUUM");
                     BindLogList();
@@ -436,7 +436,7 @@ namespace iisLog
             {
                 setStateMsg(false, "分类统计中...请等待...");
                 pagerControl1.Visible = false;
-                string sql = string.Format("select bot as '来访者',count(bot) as '来访次数' from '" + this.cbLogList.SelectedValue + "' " + GetWhere("") + " GROUP BY bot order by count(bot) desc ");
+                string sql = string.Format("select bot as '来访者',count(bot) as '来访次数' from '" + QuoteText(Convert.ToString(cbLogList.SelectedValue)) + "' " + GetWhere("") + " GROUP BY bot order by count(bot) desc ");
                 DataTable dt = DB.GetDataList(sql).Tables[0];
                 if (dt.Rows.Count == 0)
                 {
@@ -478,7 +478,7 @@ namespace iisLog
             {
                 setStateMsg(false, "URL分组统计中...请等待...");
                 pagerControl1.Visible = false;
-                string sql = string.Format("select \"cs-uri-stem\" as '网址',bot as '来访者',count(\"cs-uri-stem\") as '来访次数' from '" + this.cbLogList.SelectedValue + "' " + GetWhere(" ") + " GROUP BY bot,\"cs-uri-stem\" order by count(bot) desc ");
+                string sql = string.Format("select \"cs-uri-stem\" as '网址',bot as '来访者',count(\"cs-uri-stem\") as '来访次数' from '" + QuoteText(Convert.ToString(cbLogList.SelectedValue)) + "' " + GetWhere(" ") + " GROUP BY bot,\"cs-uri-stem\" order by count(bot) desc ");
                 txtSQL.Text = sql;
                 DataTable dt = DB.GetDataList(sql).Tables[0];
                 if (dt.Rows.Count == 0)
@@ -511,7 +511,7 @@ namespace iisLog
                 setStateMsg(false, "状态码统计中...请等待...");
                 pagerControl1.Visible = false;
                 string tempSQL = "\"sc-status\"||' '||\"sc-substatus\"||' '||\"sc-win32-status\"";
-                string sql = string.Format(@"select {2} '状态码',count({2}) '次数', '说明' as '描述说明'  from '{0}' {1} GROUP BY {2} order by {2} asc  ",cbLogList .SelectedValue ,this.GetWhere(""),tempSQL);
+                string sql = string.Format(@"select {2} '状态码',count({2}) '次数', '说明' as '描述说明'  from '{0}' {1} GROUP BY {2} order by {2} asc  ",QuoteText(Convert.ToString(cbLogList.SelectedValue)) ,this.GetWhere(""),tempSQL);
                 DataTable dt = DB.GetDataList(sql).Tables[0];
                 string[] codes;
                 string resultStr = ""; //最终结果
@@ -572,7 +572,7 @@ namespace iisLog
             {
                 setStateMsg(false, "iP分类汇总中...请等待...");
                 pagerControl1.Visible = false;
-                string sql = string.Format("select \"c-ip\" as '来访者IP' ,count(\"c-ip\") as '次数',\"cs(User-Agent)\" as '描述说明' from '" + this.cbLogList.SelectedValue + "' " + GetWhere("") + " GROUP BY \"c-ip\" order by count(\"c-ip\") desc ");
+                string sql = string.Format("select \"c-ip\" as '来访者IP' ,count(\"c-ip\") as '次数',\"cs(User-Agent)\" as '描述说明' from '" + QuoteText(Convert.ToString(cbLogList.SelectedValue)) + "' " + GetWhere("") + " GROUP BY \"c-ip\" order by count(\"c-ip\") desc ");
                 DataTable dt = DB.GetDataList(sql).Tables[0];
                 if (dt.Rows.Count == 0)
                 {
@@ -627,7 +627,7 @@ namespace iisLog
                 DataGridView.HitTestInfo hit;
                 Point pClient = this.dgvInfo.PointToClient(this.startPosition);
                 hit = this.dgvInfo.HitTest(pClient.X, pClient.Y);
-                System.Diagnostics.Process.Start("http://www.baidu.com/baidu?word=http://" + this.txtWebSiteURL.Text.Replace("http://", "") + dgvInfo.Rows[hit.RowIndex].Cells["网址"].Value);
+                System.Diagnostics.Process.Start("http://www.baidu.com/baidu?word=" + Uri.EscapeDataString("http://" + this.txtWebSiteURL.Text.Replace("http://", "") + dgvInfo.Rows[hit.RowIndex].Cells["网址"].Value));
             }
             catch (System.Exception) { }
            
@@ -736,7 +736,7 @@ namespace iisLog
                 dt2.Columns.Add("汇总", Type.GetType("System.String"));
                 for (int i = 0; i <= 23; i++)
                 {
-                    sql = string.Format("select count(*) ,bot from  '{0}' " + GetWhere(" and substr(time,1,2)='" + i.ToString("d2") + "'") + "   GROUP BY bot;",cbLogList .SelectedValue);
+                    sql = string.Format("select count(*) ,bot from  '{0}' " + GetWhere(" and substr(time,1,2)='" + i.ToString("d2") + "'") + "   GROUP BY bot;",QuoteText(Convert.ToString(cbLogList.SelectedValue)));
                     dt = DB.GetDataList(sql).Tables[0];
                     DataRow dr = dt2.NewRow();
                     long sum = 0;

@@ -128,7 +128,7 @@ namespace iisLog.Tests
         {
             Import();
             DataTable rows = DB.GetDataList("select \"cs-uri-stem\", bot from u_ex1 order by id limit 4").Tables[0];
-            Assert.Equal(new[] { "/a.html&q=1", "/b.jpg", "/a.html", "/c.html" }, rows.Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal(new[] { "/a.html?q=1", "/b.jpg", "/a.html", "/c.html" }, rows.Rows.Cast<DataRow>().Select(r => (string)r[0]));
             Assert.Equal(new[] { "百度图片", "百度蜘蛛", "用户", "Google蜘蛛" }, rows.Rows.Cast<DataRow>().Select(r => (string)r[1]));
 
             Import(Path.Combine(dir, "u_ex1.log"));
@@ -232,6 +232,7 @@ namespace iisLog.Tests
             C<Button>("button6").PerformClick();
             Assert.Equal(20, Grid.Rows.Count);
             Assert.Equal(4, FirstId);
+            Assert.Equal(42, Pager.RecordCount);
 
             C<TextBox>("txtSQL").Text = "select * from u_ex1 where bot='none'";
             C<Button>("button6").PerformClick();
@@ -332,21 +333,26 @@ namespace iisLog.Tests
         [Fact]
         public void DeleteDropsTheChosenLog()
         {
-            Import();
+            string path = Path.Combine(dir, "o'neil.log");
+            File.Move(WriteLog(), path);
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "提示");
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
                 if (box != null)
                 {
-                    timer.Stop();
                     box.DialogResult = DialogResult.Yes;
                 }
             };
             timer.Start();
+            Import(path);
+            Assert.Equal(45, Query());
+            Stat("分类统计ToolStripMenuItem");
+            Assert.Equal(4, Grid.Rows.Count);
             C<Button>("btnDel").PerformClick();
+            timer.Dispose();
             Assert.Empty(Logs);
-            Assert.Equal("0", DB.ExecuteScalar("select count(*) from sqlite_master where name='u_ex1'"));
+            Assert.Equal("0", DB.ExecuteScalar("select count(*) from sqlite_master where name='o''neil'"));
         }
     }
 }
